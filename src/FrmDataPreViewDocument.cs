@@ -604,7 +604,7 @@ namespace PreViewDocument
 			lstViewArchive.Top = 0;
 			lstViewArchive.Left = 0;
 
-			pnlArchive.Visible = lstViewArchive.Visible;
+			pnlArchive.Visible = g_bLstView;
 			// The panel is re-parented into the list view and placed 22 px down, below the header
 			// row. The archive view then appears inside the list body.
 			pnlArchive.Parent = lstViewArchive;
