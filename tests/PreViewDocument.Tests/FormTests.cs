@@ -141,6 +141,7 @@ namespace PreViewDocument.Tests
 			Assert.Equal(new[] { "Dateiname", "Erstellt am", "Zuletzt geändert", "Letzter Zugriff", "Größe", "Verzeichnis" }, header.Columns.Cast<ColumnHeader>().Select(c => c.Text));
 			FileView view = Views(form).Single();
 			Assert.IsType<_7zView>(view);
+			Assert.True(view.Visible);
 			Assert.Contains("note.txt", Shown(view));
 			Assert.Contains("docs", Shown(view));
 		}
@@ -165,7 +166,7 @@ namespace PreViewDocument.Tests
 			File.WriteAllText(input, "not a document");
 			Deliver(WM_LoadDocument, (int)type, 0);
 			Assert.True(Named("LblError").Visible);
-			Assert.Empty(Views(form).Where(v => v.Visible));
+			Assert.DoesNotContain(Views(form), v => v.Visible);
 		}
 
 		[Fact]
