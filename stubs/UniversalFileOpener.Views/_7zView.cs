@@ -3,7 +3,6 @@
 using System.IO;
 using System.Windows.Forms;
 using SharpCompress.Archives;
-using SharpCompress.Common;
 
 namespace UniversalFileOpener.Views.Archive
 {
