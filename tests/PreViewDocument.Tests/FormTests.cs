@@ -14,8 +14,6 @@ using UniversalFileOpener.Views.Views.Pptx;
 using UniversalFileOpener.Views.Word;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PreViewDocument.Tests
 {
 	/// <summary>
