@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using PreViewDocument;
 using UniversalFileOpener.Views;
 using UniversalFileOpener.Views.Archive;
 using UniversalFileOpener.Views.Core;
@@ -50,10 +49,10 @@ namespace PreViewDocument.Tests
 			form.WindowTarget.OnMessage(ref m);
 		}
 
-		private void Load(string sample, PreviewFileType type)
+		private void Load(string sample, PreviewFileType type, int lParam = 0)
 		{
 			File.Copy(Path.Combine(Application.StartupPath, "data", sample), input, true);
-			Deliver(WM_LoadDocument, (int)type, 0);
+			Deliver(WM_LoadDocument, (int)type, lParam);
 		}
 
 		private Control Named(string name)
@@ -180,8 +179,7 @@ namespace PreViewDocument.Tests
 		[Fact]
 		public void ScaleFactorSizesTheWindowAndRepliesThroughPostMessage()
 		{
-			File.Copy(Path.Combine(Application.StartupPath, "data", "sample.docx"), input, true);
-			Deliver(WM_LoadDocument, (int)PreviewFileType.PFT_WORD, (int)ScaleFactor.Factor_150);
+			Load("sample.docx", PreviewFileType.PFT_WORD, (int)ScaleFactor.Factor_150);
 			Assert.Equal(new System.Drawing.Size(582 * 2, 366 * 2), form.MinimumSize);
 			Assert.Equal(582 * 2, Views(form).Single().Width);
 		}
