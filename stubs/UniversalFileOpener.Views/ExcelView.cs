@@ -11,7 +11,7 @@ namespace UniversalFileOpener.Views.Excel
 		// The form places this view 40 px above its client area, so the content starts below them.
 		public ExcelView()
 		{
-			Padding = new System.Windows.Forms.Padding(0, 40, 0, 0);
+			Padding = new Padding(0, 40, 0, 0);
 		}
 
 		protected override Control Read(string path)

@@ -25,7 +25,8 @@ namespace UniversalFileOpener.Views.Archive
 			{
 				foreach (IArchiveEntry entry in archive.Entries)
 				{
-					list.Items.Add(new ListViewItem(new[] { Path.GetFileName(entry.Key.TrimEnd('/')), $"{entry.CreatedTime}", $"{entry.LastModifiedTime}", $"{entry.LastAccessedTime}", entry.IsDirectory ? "" : $"{entry.Size}", Path.GetDirectoryName(entry.Key.TrimEnd('/')) }));
+					string key = entry.Key.TrimEnd('/');
+					list.Items.Add(new ListViewItem(new[] { Path.GetFileName(key), $"{entry.CreatedTime}", $"{entry.LastModifiedTime}", $"{entry.LastAccessedTime}", entry.IsDirectory ? "" : $"{entry.Size}", Path.GetDirectoryName(key) }));
 				}
 			}
 			return list;
