@@ -93,8 +93,8 @@ namespace PreViewDocument
 					// The view starts 40 px above the client area and is 40 px taller to match. At
 					// factor 1 it is 406 tall, with 366 showing.
 					g_WordView.Top = -40;
-					g_WordView.Width = 582 * (int)g_fSetScaleFactor;
-					g_WordView.Height = 366 * (int)g_fSetScaleFactor + 40;
+					g_WordView.Width = (int)(582 * g_fSetScaleFactor);
+					g_WordView.Height = (int)(366 * g_fSetScaleFactor) + 40;
 				}
 
 			}
@@ -103,8 +103,8 @@ namespace PreViewDocument
 				if (g_pdfView.Visible)
 				{
 					g_pdfView.Top = -40;
-					g_pdfView.Width = 582 * (int)g_fSetScaleFactor;
-					g_pdfView.Height = 366 * (int)g_fSetScaleFactor + 40;
+					g_pdfView.Width = (int)(582 * g_fSetScaleFactor);
+					g_pdfView.Height = (int)(366 * g_fSetScaleFactor) + 40;
 				}
 			}
 			else if (g_ExcelView != null)
@@ -112,8 +112,8 @@ namespace PreViewDocument
 				if (g_ExcelView.Visible)
 				{
 					g_ExcelView.Top = -40;
-					g_ExcelView.Width = 582 * (int)g_fSetScaleFactor;
-					g_ExcelView.Height = 366 * (int)g_fSetScaleFactor + 40;
+					g_ExcelView.Width = (int)(582 * g_fSetScaleFactor);
+					g_ExcelView.Height = (int)(366 * g_fSetScaleFactor) + 40;
 
 				}
 
@@ -137,8 +137,8 @@ namespace PreViewDocument
 			{
 				if (g_PPT.Visible)
 				{
-					g_PPT.Width = 582 * (int)g_fSetScaleFactor;
-					g_PPT.Height = 366 * (int)g_fSetScaleFactor;
+					g_PPT.Width = (int)(582 * g_fSetScaleFactor);
+					g_PPT.Height = (int)(366 * g_fSetScaleFactor);
 
 				}
 
@@ -147,8 +147,8 @@ namespace PreViewDocument
 			{
 				if (g_PPTX.Visible)
 				{
-					g_PPTX.Width = 582 * (int)g_fSetScaleFactor;
-					g_PPTX.Height = 366 * (int)g_fSetScaleFactor;
+					g_PPTX.Width = (int)(582 * g_fSetScaleFactor);
+					g_PPTX.Height = (int)(366 * g_fSetScaleFactor);
 
 				}
 
@@ -159,8 +159,8 @@ namespace PreViewDocument
 				{
 					g_RawView.Left = 0;
 					g_RawView.Top = 0;
-					g_RawView.Width = 582 * (int)g_fSetScaleFactor;
-					g_RawView.Height = 366 * (int)g_fSetScaleFactor;
+					g_RawView.Width = (int)(582 * g_fSetScaleFactor);
+					g_RawView.Height = (int)(366 * g_fSetScaleFactor);
 
 				}
 
@@ -176,7 +176,7 @@ namespace PreViewDocument
 				lstViewArchive.Visible = false;
 				LblShowHint.Left = 0;
 				LblShowHint.Top = (int)(170);
-				LblShowHint.Width = 582 * (int)g_fSetScaleFactor;
+				LblShowHint.Width = (int)(582 * g_fSetScaleFactor);
 			}
 			else if (LblError.Visible == true)
 			{
@@ -184,7 +184,7 @@ namespace PreViewDocument
 				lstViewArchive.Visible = false;
 				LblError.Left = 0;
 				LblError.Top = (int)(50);
-				LblError.Width = 582 * (int)g_fSetScaleFactor;
+				LblError.Width = (int)(582 * g_fSetScaleFactor);
 
 			}
 			else if (LblNoPreivew.Visible == true)
@@ -193,7 +193,7 @@ namespace PreViewDocument
 				lstViewArchive.Visible = false;
 				LblNoPreivew.Left = 0;
 				LblNoPreivew.Top = (int)(50);
-				LblNoPreivew.Width = 582 * (int)g_fSetScaleFactor;
+				LblNoPreivew.Width = (int)(582 * g_fSetScaleFactor);
 			}
 
 
@@ -307,9 +307,9 @@ namespace PreViewDocument
 				this.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 				this.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 
-				LblError.Size = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MaximumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MinimumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
+				LblError.Size = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
 
 				LblError.BringToFront();
 				LblError.Visible = true;
@@ -358,9 +358,9 @@ namespace PreViewDocument
 				this.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 				this.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 
-				LblError.Size = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MaximumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MinimumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
+				LblError.Size = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
 
 
 				LblError.BringToFront();
@@ -409,9 +409,9 @@ namespace PreViewDocument
 				this.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 				this.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 
-				LblError.Size = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MaximumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MinimumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
+				LblError.Size = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
 
 
 				LblError.BringToFront();
@@ -457,9 +457,9 @@ namespace PreViewDocument
 				this.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 				this.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 
-				LblError.Size = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MaximumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MinimumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
+				LblError.Size = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
 
 
 				LblError.BringToFront();
@@ -504,9 +504,9 @@ namespace PreViewDocument
 				this.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 				this.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(366 * g_fSetScaleFactor));
 
-				LblError.Size = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MaximumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
-				LblError.MinimumSize = new System.Drawing.Size(582 * (int)g_fSetScaleFactor, 175 * (int)g_fSetScaleFactor);
+				LblError.Size = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MaximumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
+				LblError.MinimumSize = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(175 * g_fSetScaleFactor));
 
 				LblError.BringToFront();
 				LblError.Visible = true;

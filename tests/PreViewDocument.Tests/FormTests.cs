@@ -176,12 +176,14 @@ namespace PreViewDocument.Tests
 			Assert.False(Named("LblError").Visible);
 		}
 
-		[Fact]
-		public void ScaleFactorSizesTheWindowAndRepliesThroughPostMessage()
+		[Theory]
+		[InlineData(ScaleFactor.Factor_125, 1.5)]
+		[InlineData(ScaleFactor.Factor_150, 2)]
+		public void ScaleFactorSizesTheWindowAndItsView(ScaleFactor code, double factor)
 		{
-			Load("sample.docx", PreviewFileType.PFT_WORD, (int)ScaleFactor.Factor_150);
-			Assert.Equal(new System.Drawing.Size(582 * 2, 366 * 2), form.MinimumSize);
-			Assert.Equal(582 * 2, Views(form).Single().Width);
+			Load("sample.docx", PreviewFileType.PFT_WORD, (int)code);
+			Assert.Equal(new System.Drawing.Size((int)(582 * factor), (int)(366 * factor)), form.MinimumSize);
+			Assert.Equal((int)(582 * factor), Views(form).Single().Width);
 		}
 
 		[Fact]
