@@ -857,9 +857,11 @@ namespace PreViewDocument
 				{
 					g_fSetScaleFactor = 1;
 				}
+				// Undoes WM_HideAllControl's transparency for the new preview.
+				this.Opacity = 1;
 
-				// The no-preview path neither calls LoadDocument nor changes Visible, so any
-				// existing views are left as they are.
+				// The no-preview path does not call LoadDocument, so any existing views are left as
+				// they are.
 				if ((int)ePreviewFileType == (int)PreviewFileType.PFT_NOPREVIEW)
 				{
 					pnlArchive.Visible = false;
@@ -867,6 +869,7 @@ namespace PreViewDocument
 					LblShowHint.Visible = false;
 					LblError.Visible = false;
 					LblNoPreivew.Visible = true;
+					this.Visible = true;
 				}
 				else
 				{

@@ -1,6 +1,6 @@
 // Stand-in for the host program: Host.exe FILE MSG:WPARAM:LPARAM ...
 // Copies FILE to the form's fixed input path, starts the form, delivers each message in order to the
-// form's window procedure (Mono has no window messages between processes), then shows the window at
+// form's window procedure (Mono has no window messages between processes), then places the window at
 // 0,0 in its normal state and at the form's minimum size, as the host's embedding would.
 using System;
 using System.Drawing;
@@ -31,7 +31,6 @@ static class Host
 			}
 			form.WindowState = FormWindowState.Normal;
 			form.Bounds = new Rectangle(Point.Empty, form.MinimumSize);
-			form.Visible = true;
 		}));
 		Application.Run(form);
 	}

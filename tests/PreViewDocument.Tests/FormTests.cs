@@ -144,11 +144,13 @@ namespace PreViewDocument.Tests
 		}
 
 		[Fact]
-		public void NoPreviewShowsItsNotice()
+		public void NoPreviewShowsItsNoticeAfterTheLoadingHint()
 		{
+			Deliver(WM_ShowLoading, (int)Language.LAN_ENGLISH, 0);
 			Deliver(WM_LoadDocument, (int)PreviewFileType.PFT_NOPREVIEW, 0);
 			Assert.True(Named("LblNoPreivew").Visible);
 			Assert.False(Named("LblShowHint").Visible);
+			Assert.True(form.Visible);
 		}
 
 		[Theory]
@@ -187,12 +189,14 @@ namespace PreViewDocument.Tests
 		}
 
 		[Fact]
-		public void HideAllControlHidesEveryNoticeAndTheWindow()
+		public void HideAllControlHidesEveryNoticeAndTheWindowUntilTheNextLoad()
 		{
 			Deliver(WM_LoadDocument, (int)PreviewFileType.PFT_NOPREVIEW, 0);
 			Deliver(WM_HideAllControl, 0, 0);
 			Assert.All(new[] { "LblShowHint", "LblError", "LblNoPreivew", "lstViewArchive", "pnlArchive" }, name => Assert.False(Named(name).Visible));
 			Assert.Equal(0, form.Opacity);
+			Load("sample.docx", PreviewFileType.PFT_WORD);
+			Assert.Equal(1, form.Opacity);
 		}
 	}
 }
