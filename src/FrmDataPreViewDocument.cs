@@ -869,14 +869,13 @@ namespace PreViewDocument
 					LblShowHint.Visible = false;
 					LblError.Visible = false;
 					LblNoPreivew.Visible = true;
-					this.Visible = true;
 				}
 				else
 				{
 					LoadDocument(ePreviewFileType);
-					this.Visible = true;
 
 				}
+				this.Visible = true;
 
 				if (hWndHwnd != IntPtr.Zero)
 				{
