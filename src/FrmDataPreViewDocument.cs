@@ -175,7 +175,7 @@ namespace PreViewDocument
 				pnlArchive.Visible = false;
 				lstViewArchive.Visible = false;
 				LblShowHint.Left = 0;
-				LblShowHint.Top = (int)(170);
+				LblShowHint.Top = 170;
 				LblShowHint.Width = (int)(582 * g_fSetScaleFactor);
 			}
 			else if (LblError.Visible == true)
@@ -183,7 +183,7 @@ namespace PreViewDocument
 				pnlArchive.Visible = false;
 				lstViewArchive.Visible = false;
 				LblError.Left = 0;
-				LblError.Top = (int)(50);
+				LblError.Top = 50;
 				LblError.Width = (int)(582 * g_fSetScaleFactor);
 
 			}
@@ -192,7 +192,7 @@ namespace PreViewDocument
 				pnlArchive.Visible = false;
 				lstViewArchive.Visible = false;
 				LblNoPreivew.Left = 0;
-				LblNoPreivew.Top = (int)(50);
+				LblNoPreivew.Top = 50;
 				LblNoPreivew.Width = (int)(582 * g_fSetScaleFactor);
 			}
 
@@ -280,7 +280,7 @@ namespace PreViewDocument
 				}
 
 				g_WordView = new WordView();
-				g_WordView.Open((g_strFilePath));
+				g_WordView.Open(g_strFilePath);
 				LblShowHint.Visible = false;
 				// The field is assigned before Open. If Open throws, the view is kept in the field
 				// but never added to Controls, and the next load of this type closes and disposes
@@ -332,7 +332,7 @@ namespace PreViewDocument
 
 				g_ExcelView = new ExcelView();
 				LblShowHint.Visible = false;
-				g_ExcelView.Open((g_strFilePath));
+				g_ExcelView.Open(g_strFilePath);
 
 				this.Controls.Add(g_ExcelView);
 				System.Console.WriteLine("load excel！");
@@ -389,7 +389,7 @@ namespace PreViewDocument
 
 				LblShowHint.Visible = false;
 
-				g_PPT.Open((g_strFilePath));
+				g_PPT.Open(g_strFilePath);
 				this.Controls.Add(g_PPT);
 
 				this.Visible = false;
@@ -437,7 +437,7 @@ namespace PreViewDocument
 				g_PPTX = new PowerPointView();
 				LblShowHint.Visible = false;
 
-				g_PPTX.Open((g_strFilePath));
+				g_PPTX.Open(g_strFilePath);
 				this.Controls.Add(g_PPTX);
 
 				this.Visible = false;
@@ -484,7 +484,7 @@ namespace PreViewDocument
 				g_pdfView = new PdfView();
 				LblShowHint.Visible = false;
 				
-				g_pdfView.Open((g_strFilePath));
+				g_pdfView.Open(g_strFilePath);
 				this.Controls.Add(g_pdfView);
 				this.Visible = false;
 				this.Size = new System.Drawing.Size((int)(582 * g_fSetScaleFactor), (int)(200 * g_fSetScaleFactor));
@@ -661,7 +661,7 @@ namespace PreViewDocument
 				LblShowHint.Visible = false;
 
 
-				g_7zView.Open((g_strFilePath));
+				g_7zView.Open(g_strFilePath);
 
 				setArchiveSize();
 				// The archive view goes into pnlArchive, not the form, so it scrolls and clips
@@ -697,7 +697,7 @@ namespace PreViewDocument
 
 				g_RawView = new RawView();
 	
-				g_RawView.Open((g_strFilePath));
+				g_RawView.Open(g_strFilePath);
 				this.Controls.Add(g_RawView);
 
 				LblShowHint.Visible = false;
@@ -862,7 +862,7 @@ namespace PreViewDocument
 
 				// The no-preview path does not call LoadDocument, so any existing views are left as
 				// they are.
-				if ((int)ePreviewFileType == (int)PreviewFileType.PFT_NOPREVIEW)
+				if (ePreviewFileType == PreviewFileType.PFT_NOPREVIEW)
 				{
 					pnlArchive.Visible = false;
 					lstViewArchive.Visible = false;
