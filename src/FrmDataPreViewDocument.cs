@@ -519,7 +519,7 @@ namespace PreViewDocument
 		/// matching Language, Dialog and Control, in that order. It returns an empty string if
 		/// nothing matches. A missing or malformed file throws from Read to the caller.
 		/// </summary>
-		private string setArchiveLanguage(string strLanguage, string strDialog, string strControl)
+		private string getLanguageText(string strLanguage, string strDialog, string strControl)
 		{
 			string strText = "";
 			string strXmlFilePath = System.Windows.Forms.Application.StartupPath + "\\Languages\\MulLanage.xml";
@@ -538,24 +538,24 @@ namespace PreViewDocument
 				{
 					if (reader.NodeType == XmlNodeType.Element && reader.Name == "Language")
 					{
-						string strLangChangeArgs = reader.GetAttribute("language");
-						if (strLangChangeArgs == strLanguage)
+						string strAttribute = reader.GetAttribute("language");
+						if (strAttribute == strLanguage)
 						{
 							bLanFind = true;
 						}
 					}
 					else if (bLanFind && reader.NodeType == XmlNodeType.Element && reader.Name == "Dialog")
 					{
-						string strLangChangeArgs = reader.GetAttribute("ClassName");
-						if (strLangChangeArgs == strDialog)
+						string strAttribute = reader.GetAttribute("ClassName");
+						if (strAttribute == strDialog)
 						{
 							bDialogFind = true;
 						}
 					}
 					else if (bDialogFind && reader.NodeType == XmlNodeType.Element && reader.Name == "Control")
 					{
-						string strLangChangeArgs = reader.GetAttribute("ClassName");
-						if (strLangChangeArgs == strControl)
+						string strAttribute = reader.GetAttribute("ClassName");
+						if (strAttribute == strControl)
 						{
 							bFind = true;
 						}
@@ -579,12 +579,12 @@ namespace PreViewDocument
 		{
 			
 			string strCurLanguage = getCurrentLanguage();
-			 g_strFileName = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "FileName");
-			 g_strCreateTime = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "CreateTime");
-			 g_strLastWriteTime = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "WriteTime");
-			 g_strLastAcceddTime = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "AccessTime");
-			 g_strFileSize = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "Size");
-			 g_strDir = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "Dir");
+			 g_strFileName = getLanguageText(strCurLanguage, "CPrivewDocument", "FileName");
+			 g_strCreateTime = getLanguageText(strCurLanguage, "CPrivewDocument", "CreateTime");
+			 g_strLastWriteTime = getLanguageText(strCurLanguage, "CPrivewDocument", "WriteTime");
+			 g_strLastAcceddTime = getLanguageText(strCurLanguage, "CPrivewDocument", "AccessTime");
+			 g_strFileSize = getLanguageText(strCurLanguage, "CPrivewDocument", "Size");
+			 g_strDir = getLanguageText(strCurLanguage, "CPrivewDocument", "Dir");
 			// Column order comes from the designer: name, created, last write, last access, size,
 			// directory.
 			lstViewArchive.Columns[5].Text = g_strDir;
@@ -893,9 +893,9 @@ namespace PreViewDocument
 				g_nCurrentLanguage = (int)m.WParam;
 
 				string strCurLanguage = getCurrentLanguage();
-				g_strNoPreivew = setArchiveLanguage(strCurLanguage, "CMainWidget", "NoPreViewPicture");
-				g_strError = setArchiveLanguage(strCurLanguage, "CMainWidget", "ErrorPicture");
-				g_strDefault = setArchiveLanguage(strCurLanguage, "CPrivewDocument", "strLoad");
+				g_strNoPreivew = getLanguageText(strCurLanguage, "CMainWidget", "NoPreViewPicture");
+				g_strError = getLanguageText(strCurLanguage, "CMainWidget", "ErrorPicture");
+				g_strDefault = getLanguageText(strCurLanguage, "CPrivewDocument", "strLoad");
 				LblError.Text = g_strError;
 				LblNoPreivew.Text = g_strNoPreivew;
 				LblShowHint.Visible = true;
