@@ -626,10 +626,10 @@ namespace PreViewDocument
 			// Column 0 gets the width left after the five fixed columns, 645 px in total, with at
 			// least 5 px. A 700 px panel gives 55; a 600 px panel gives -45, which is clamped to
 			// 5.
-			int Dir = pnlArchive.Width - 100 - 95 - 150 * 3;
-			if (Dir >= 5)
+			int nNameWidth = pnlArchive.Width - 100 - 95 - 150 * 3;
+			if (nNameWidth >= 5)
 			{
-				lstViewArchive.Columns[0].Width = Dir;
+				lstViewArchive.Columns[0].Width = nNameWidth;
 			}
 			else
 			{
@@ -840,16 +840,16 @@ namespace PreViewDocument
 				// the ScaleFactor codes and, when non-zero, used as the window to notify once
 				// handling ends.
 				PreviewFileType ePreviewFileType = (PreviewFileType)m.WParam.ToInt32();
-				IntPtr hWndHwnd = m.LParam;
+				IntPtr hWndHost = m.LParam;
 	
 			
 				// Factor_125 maps to 1.5 and Factor_150 to 2; any other LParam, zero included,
 				// gives 1.
-				if (hWndHwnd.ToInt32() == (int)ScaleFactor.Factor_125)
+				if (hWndHost.ToInt32() == (int)ScaleFactor.Factor_125)
 				{
 					g_fSetScaleFactor = 1.5f;
 				}
-				else if (hWndHwnd.ToInt32() == (int)ScaleFactor.Factor_150)
+				else if (hWndHost.ToInt32() == (int)ScaleFactor.Factor_150)
 				{
 					g_fSetScaleFactor = 2;
 				}
@@ -877,11 +877,11 @@ namespace PreViewDocument
 				}
 				this.Visible = true;
 
-				if (hWndHwnd != IntPtr.Zero)
+				if (hWndHost != IntPtr.Zero)
 				{
 					// Posted rather than sent, so the reply is queued for the host and this
 					// handler returns without waiting on it.
-					PostMessage(hWndHwnd, WM_LoadDocument, 0, 0);
+					PostMessage(hWndHost, WM_LoadDocument, 0, 0);
 				}
 
 
