@@ -295,7 +295,7 @@ namespace PreViewDocument
 
 				this.Visible = true;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				LblShowHint.Top = 200;
 				LblShowHint.Visible = false;
@@ -344,7 +344,7 @@ namespace PreViewDocument
 
 				this.Visible = true;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				System.Console.WriteLine("Exception");
 
@@ -399,7 +399,7 @@ namespace PreViewDocument
 
 				this.Visible = true;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				LblShowHint.Visible = false;
 				pnlArchive.Visible = false;
@@ -447,7 +447,7 @@ namespace PreViewDocument
 
 				this.Visible = true;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				LblShowHint.Visible = false;
 				pnlArchive.Visible = false;
@@ -493,7 +493,7 @@ namespace PreViewDocument
 
 				this.Visible = true;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				LblShowHint.Visible = false;
 				pnlArchive.Visible = false;
@@ -669,7 +669,7 @@ namespace PreViewDocument
 				pnlArchive.Controls.Add(g_7zView);
 
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				// Clearing the flag keeps later setArchiveSize calls from showing an empty list.
 				pnlArchive.Visible = false;
@@ -706,7 +706,7 @@ namespace PreViewDocument
 
 			}
 
-			catch (Exception ex)
+			catch (Exception)
 			{
 				LblShowHint.Visible = false;
 				LblError.Visible = true;
